@@ -69,6 +69,7 @@ public class clEnemy_G : clEnemyBase
   {
     switch (currentState)
     {
+    case STATE_DEAD:
     case STATE_IDLE:
             if (transform.position.z < clGameRefs.pMainCamera.pTransform.position.z - 200)
                 Kill();
@@ -98,8 +99,8 @@ public class clEnemy_G : clEnemyBase
   //~ #region override
   public override void	NotifyTakeDamage (float damageVal)
   {
-    // Unlike the other obstacles, this does not call Kill. Process runs the behind-camera check
-    // only in STATE_IDLE.
+    // Unlike the other obstacles, this does not call Kill: it stays in place, and Process still
+    // recycles it once it is 200 units behind the camera.
     currentState = STATE_DEAD;
   }
   //~ #endregion  
