@@ -74,7 +74,8 @@ static class Program
         enemyH.isle = Meshes("Isle", 2, enemyH.transform);
         clCoin coin = Enemy<clCoin>("Coin", pool);
         coin.theSprite = coin.gameObject.AddComponent<SpriteRenderer>();
-        // Coins are handed out by the player's code, not by the dispenser's levels.
+        // Kept out of the first level: placed at the origin with no player to take it, a coin would
+        // hold the level's only active slot for good.
         coin.enemyDifficultyLevel = 2;
         engine.enemyFactory.enemies = new clEnemyBase[] {
             Enemy<clEnemy_A>("Enemy A", pool), enemyB, enemyC, enemyD, Enemy<clEnemy_E>("Enemy E", pool),

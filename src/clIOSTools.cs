@@ -1,7 +1,8 @@
+// Haptics are a device these machines lack: here an impact is only logged.
 using UnityEngine;
 
 /// <summary>
-/// Haptic feedback. The haptics device is not on these machines, so here an impact is only logged.
+/// Haptic feedback on the device.
 /// </summary>
 public class clIOSTools
 {

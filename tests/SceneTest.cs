@@ -88,8 +88,14 @@ public abstract class SceneTest
                 field.SetValue(component, Child(field.Name, component).transform);
             else if (field.FieldType == typeof(Sprite))
                 field.SetValue(component, new Sprite { name = field.Name });
-            else if (new[] { typeof(TextMeshPro), typeof(SpriteRenderer), typeof(clMenuTouchComponent), typeof(clMenuPositionComponent) }.Contains(field.FieldType))
-                field.SetValue(component, Child(field.Name, component).AddComponent(field.FieldType));
+            else if (field.FieldType == typeof(TextMeshPro))
+                field.SetValue(component, Child<TextMeshPro>(field.Name, component));
+            else if (field.FieldType == typeof(SpriteRenderer))
+                field.SetValue(component, Child<SpriteRenderer>(field.Name, component));
+            else if (field.FieldType == typeof(clMenuTouchComponent))
+                field.SetValue(component, Child<clMenuTouchComponent>(field.Name, component));
+            else if (field.FieldType == typeof(clMenuPositionComponent))
+                field.SetValue(component, Child<clMenuPositionComponent>(field.Name, component));
         }
         return component;
     }
