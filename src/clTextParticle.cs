@@ -10,18 +10,14 @@ public class clTextParticle : MonoBehaviour
     public float riseSpeed = 2.0f;
     public float lifeTime = 1.5f;
 
-    private bool isActive;
-
     public void ActivateWithText(string aText)
     {
         GetComponent<TextMeshPro>().text = aText;
-        isActive = true;
         Destroy(gameObject, lifeTime);
     }
 
     void Update()
     {
-        if (isActive)
-            transform.localPosition = transform.localPosition + new Vector3(0, riseSpeed * Time.deltaTime, 0);
+        transform.localPosition = transform.localPosition + new Vector3(0, riseSpeed * Time.deltaTime, 0);
     }
 }
