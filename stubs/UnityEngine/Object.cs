@@ -46,11 +46,12 @@ namespace UnityEngine
         public static void Destroy(Object o) { Destroy(o, 0f); }
         public static void Destroy(Object o, float t) { Host.pendingDestroys.Add((o, Host.time + t)); }
 
-        // Every field below Component is copied; references into the cloned tree point at the clones.
+        // Every field below Component but the life cycle's is copied; references into the cloned
+        // tree point at the clones.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> clones)
         {
-            for (Type type = from.GetType(); type != typeof(MonoBehaviour) && type != typeof(Component); type = type.BaseType)
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            for (Type type = from.GetType(); type != typeof(Component); type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => f.DeclaringType != typeof(MonoBehaviour)))
                 {
                     object value = field.GetValue(from);
                     if (value is Object o && clones.ContainsKey(o))
