@@ -33,17 +33,10 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in behaviours)
                 if (behaviour.started && behaviour.enabled && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy)
                     behaviour.SendMessage("Update");
-            foreach ((Object target, float when) in pendingDestroys.Where(d => d.time <= time).ToArray())
-            {
-                pendingDestroys.Remove((target, when));
-                if (target is GameObject gameObject)
-                    gameObject.DestroyNow();
-                else if (target is Component component)
-                {
-                    component.destroyed = true;
-                    component.gameObject.components.Remove(component);
-                }
-            }
+            (Object target, float time)[] due = pendingDestroys.Where(d => d.time <= time).ToArray();
+            pendingDestroys.RemoveAll(d => d.time <= time);
+            foreach ((Object target, float _) in due)
+                ((GameObject)target).DestroyNow();
         }
 
         /// <summary>Unloads the scene: every object in it is destroyed.</summary>
