@@ -38,7 +38,7 @@ namespace UnityEngine
         /// <summary>The first enabled box of an active object that holds the point.</summary>
         public static Collider2D OverlapPoint(Vector2 point)
         {
-            foreach (GameObject gameObject in Host.scene.Where(o => o.activeInHierarchy).ToArray())
+            foreach (GameObject gameObject in Host.scene.Where(o => o.activeInHierarchy))
                 foreach (BoxCollider2D box in gameObject.components.OfType<BoxCollider2D>())
                 {
                     Vector3 centre = box.transform.position + box.offset;
