@@ -64,10 +64,11 @@ public	class	clBuoyancy : MonoBehaviour
         origRotZ = this.transform.localRotation.eulerAngles.z;
         origPosY = this.transform.localPosition.y;
 
-        // Start half way through a half-cycle, moving in the rising direction.
+        // Start half way through a half-cycle, moving in the rising direction; t is the eased value
+        // there, where no swing is on the pose yet.
         elapsedTime = finalInterpTime * 0.5f;
         dir = 1;
-        t = 0.0f;
+        t = 0.5f;
     }
 
     // Update is called once per frame
@@ -93,6 +94,12 @@ public	class	clBuoyancy : MonoBehaviour
             if (getNewValues)
             {
                 getNewValues = false;
+                // Re-read the base pose on entering range, less the swing still on it from the last
+                // frame, before the ranges are re-rolled. finalInterpTime is not re-rolled; only
+                // Start picks it.
+                origRotZ = this.transform.localRotation.eulerAngles.z - Mathf.Lerp(-finalTiltRangeZ, finalTiltRangeZ, t);
+                origPosY = this.transform.localPosition.y - Mathf.Lerp(-finalDipRange, finalDipRange, t);
+
                 if (axisTiltZ)
                 {
                     finalTiltRangeZ = axisTiltRangeZ + Random.Range(0, axisTiltRandZ);
@@ -102,11 +109,6 @@ public	class	clBuoyancy : MonoBehaviour
                 {
                     finalDipRange = dipRange + Random.Range(0, dipRangeRand);
                 }
-
-                // Re-read the base pose on entering range. finalInterpTime is not re-rolled; only
-                // Start picks it.
-                origRotZ = this.transform.localRotation.eulerAngles.z;
-                origPosY = this.transform.localPosition.y;
 
                 elapsedTime = finalInterpTime * 0.5f;
             }

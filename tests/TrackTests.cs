@@ -38,28 +38,31 @@ public class TrackTests : SceneTest
         buoy.dip = true;
         buoy.transform.position = new Vector3(0, 5, 50);
         Play();
-        List<float> tilts = new List<float>(), heights = new List<float>();
-        for (int i = 0; i < 90; i++, Frames(1))
+        void SwingsAroundItsBasePose()
         {
-            tilts.Add(Tilt(buoy.transform));
-            heights.Add(buoy.transform.position.y);
+            List<float> tilts = new List<float>(), heights = new List<float>();
+            for (int i = 0; i < 90; i++, Frames(1))
+            {
+                tilts.Add(Tilt(buoy.transform));
+                heights.Add(buoy.transform.position.y);
+            }
+            Assert.InRange(tilts.Max(), 1.9f, 2.2f);
+            Assert.InRange(tilts.Min(), -2.2f, -1.9f);
+            Assert.InRange(heights.Max(), 5.25f, 5.4f);
+            Assert.InRange(heights.Min(), 4.6f, 4.75f);
         }
-        Assert.InRange(tilts.Max(), 1.9f, 2.2f);
-        Assert.InRange(tilts.Min(), -2.2f, -1.9f);
-        Assert.InRange(heights.Max(), 5.25f, 5.4f);
-        Assert.InRange(heights.Min(), 4.6f, 4.75f);
+        SwingsAroundItsBasePose();
 
         Frames(12);
         float frozenTilt = Tilt(buoy.transform);
+        Assert.True(Math.Abs(frozenTilt) > 1);
         MoveCamera(-60);
         Frames(20);
         Assert.Equal(frozenTilt, Tilt(buoy.transform));
 
-        // Back in range, it swings around the pose it came back with.
+        // Back in range, it swings around its base pose again, not around the pose it froze in.
         MoveCamera(0);
-        for (int i = 0; i < 90; i++, Frames(1))
-            tilts.Add(Tilt(buoy.transform));
-        Assert.InRange(tilts.Max(), frozenTilt + 1.9f, frozenTilt + 2.2f);
+        SwingsAroundItsBasePose();
     }
 
     [Fact]
