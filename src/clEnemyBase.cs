@@ -111,7 +111,6 @@ public abstract class clEnemyBase : MonoBehaviour {
 		//~ protected methods
 		protected void		mFireParticle (string aParticle, Vector3 aPosition, bool aLocal)
 		{
-			bool		 localIsLocal= aLocal;
 			// An empty name spawns nothing. Otherwise the prefab is loaded from "Particles/PAR_"
 			// followed by the name.
 			if (aParticle.Length > 0) {
@@ -128,7 +127,7 @@ public abstract class clEnemyBase : MonoBehaviour {
 						thePart.transform.parent = clGameRefs.pEngine.pTransform;
 						thePart.transform.position = aPosition;
 					} else {
-						if (localIsLocal == true) {
+						if (aLocal == true) {
 							if (pParticles != null) {
 								thePart.transform.parent = this.pParticles;
 								thePart.transform.localPosition = aPosition;

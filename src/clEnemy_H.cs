@@ -184,7 +184,7 @@ public class clEnemy_H : clEnemyBase
         string localName = "Particles/TextParticleLandmark";
 
         // Spawned at a fixed world point and not parented to the landmark.
-        GameObject thePart = (GameObject)Instantiate(Resources.Load(localName), new Vector3(0, 2.5f, 0), Quaternion.identity) as GameObject;
+        GameObject thePart = (GameObject)Instantiate(Resources.Load(localName), new Vector3(0, 2.5f, 0), Quaternion.identity);
         // The prefab must carry a clTextParticle.
         thePart.GetComponent<clTextParticle>().ActivateWithText("LANDMARK");
 

@@ -46,9 +46,7 @@ public class clPopupFunnyUnlock : clPopup {
 
       clGameRefs.pSoundManager.mPlaySound(5);
 		
-      int ballToUnlock = BallToBeUnlockedIndex;
-
-      CreateStone(ballToUnlock);
+      CreateStone(BallToBeUnlockedIndex);
 
 		// Buttons stay hidden until Update reveals them after one second.
 		for (int i = 0; i < buttonsToActivate.Length; i++) {
@@ -106,7 +104,7 @@ public class clPopupFunnyUnlock : clPopup {
       temp.transform.localRotation = Quaternion.identity;
       temp.transform.localScale = Vector3.one;
 
-      clRotateOverTime rotateOverTime = temp.gameObject.AddComponent<clRotateOverTime>();
+      clRotateOverTime rotateOverTime = temp.AddComponent<clRotateOverTime>();
       // The stone spins 180 degrees per unit of the rotator's time base, around the Y axis.
       rotateOverTime.rotationVector = new Vector3(0, 180f, 0f);
    }
@@ -189,7 +187,6 @@ public class clPopupFunnyUnlock : clPopup {
    {
       // Since aLocal is a bool, the two branches cover every case: world position when false,
       // local position when true.
-      bool kLocal = true;
       if (aParticle.Length > 0)
       {
          string kParticle = "Particles/PAR_" + aParticle;
@@ -204,7 +201,7 @@ public class clPopupFunnyUnlock : clPopup {
             {
                kInst.transform.position = aPosition;
             }
-            else if (aLocal == kLocal)
+            else if (aLocal == true)
             {
                kInst.transform.localPosition = aPosition;
             }
