@@ -29,7 +29,7 @@ public class clPopupDailyChallengeUnlocked : clPopup {
 		// unlocked mission is not in the unlocked state
 		// this can happen because Update in ui controller may run before the mission system has a chance to actually change state after unlock (it does happen, beware)
 		// in this case, just exit out and let the state update in mission system
-		if (missionState != 0)
+		if (missionState != clMissionSystem.cSLOT_STATE_UNLOCKED)
 		{
 			Debug.Log("ERROR: Can't do popup for mission that is not in unlocked state. id " + missionId + " state " + missionState);
 			return;

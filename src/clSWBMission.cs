@@ -36,7 +36,7 @@ public class clSWBMission : clSwipeControlBlock
 		// the current one.
 		if (this.missionID < currentMissionID || currentMissionID == -1)
 		{
-			this.currentState = 0;
+			this.currentState = STATE_FINAL;
 		}
 		else if (this.missionID == currentMissionID)
 		{
@@ -44,20 +44,20 @@ public class clSWBMission : clSwipeControlBlock
 			// collect; any other value leaves currentState as it was.
 			switch (missionSystemSlotState)
 			{
-			case 0:
-				this.currentState = 1;
+			case clMissionSystem.cSLOT_STATE_UNLOCKED:
+				this.currentState = STATE_UNLOCKED;
 				break;
-			case 1:
-				this.currentState = 3;
+			case clMissionSystem.cSLOT_STATE_WAITING:
+				this.currentState = STATE_NEXT;
 				break;
-			case 2:
-				this.currentState = 2;
+			case clMissionSystem.cSLOT_STATE_COLLECT:
+				this.currentState = STATE_COLLECT;
 				break;
 			}
 		}
 		else
 		{
-			this.currentState = 4;
+			this.currentState = STATE_LOCKED;
 		}
 		bool showDescription = false;
 		bool clearDescription = false;
@@ -66,24 +66,24 @@ public class clSWBMission : clSwipeControlBlock
 		this.doProcessLockedMissionTimer = false;
 		switch (this.currentState)
 		{
-		case 0:
+		case STATE_FINAL:
 			this.stateFinal.SetActive(true);
 			this.srBullet.color = this.colorGreen;
 			showDescription = true;
 			break;
-		case 1:
+		case STATE_UNLOCKED:
 			this.stateUnlocked.SetActive(true);
 			this.srBullet.color = this.colorOrange;
 			showDescription = true;
 			showProgress = true;
 			break;
-		case 2:
+		case STATE_COLLECT:
 			this.stateCollect.SetActive(true);
 			this.srBullet.color = this.colorBlue;
 			showDescription = true;
 			this.tcBtnCollect.SetInputEnabled(true);
 			break;
-		case 3:
+		case STATE_NEXT:
 		{
 			this.stateNext.SetActive(true);
 			this.srBullet.color = this.colorRed;
@@ -113,7 +113,7 @@ public class clSWBMission : clSwipeControlBlock
 			}
 			break;
 		}
-		case 4:
+		case STATE_LOCKED:
 			this.stateLocked.SetActive(true);
 			this.srBullet.color = this.colorRed;
 			showLocked = true;

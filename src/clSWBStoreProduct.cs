@@ -64,7 +64,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 		// route is shown; each unpurchased branch returns once its route pivot is active.
 		switch (clSubShop.cProductMetaData[this.productID].category)
 		{
-		case 0:
+		case clSubShop.cCATEGORY_PROGRESS:
 			this.categoryBase.sprite = this.sprCategoryRegular;
 			this.txtPowerDesc.text = string.Empty;
 			if (!this.purchased)
@@ -76,7 +76,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 				return;
 			}
 			break;
-		case 1:
+		case clSubShop.cCATEGORY_REGULAR:
 			this.categoryBase.sprite = this.sprCategoryRegular;
 			this.txtPowerDesc.text = string.Empty;
 			if (!this.purchased)
@@ -87,7 +87,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 				return;
 			}
 			break;
-		case 2:
+		case clSubShop.cCATEGORY_SOCIAL:
 			this.categoryBase.sprite = this.sprCategoryRegular;
 			this.txtPowerDesc.color = this.colorRegular;
 			this.txtPowerDesc.text = string.Empty;
@@ -108,7 +108,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 				return;
 			}
 			break;
-		case 3:
+		case clSubShop.cCATEGORY_SPECIAL:
 			this.categoryBase.sprite = this.sprCategorySpecial;
 			this.txtPowerDesc.color = this.colorSpecial;
 			clSWBStoreProduct.GetLocalizedBallPowerString(this.txtPowerDesc, this.productID);
@@ -123,7 +123,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 				return;
 			}
 			break;
-		case 4:
+		case clSubShop.cCATEGORY_ULTIMATE:
 			this.categoryBase.sprite = this.sprCategoryUltimate;
 			this.txtPowerDesc.color = this.colorUltimate;
 			clSWBStoreProduct.GetLocalizedBallPowerString(this.txtPowerDesc, this.productID);
@@ -136,7 +136,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 				return;
 			}
 			break;
-		case 5:
+		case clSubShop.cCATEGORY_CHALLENGE:
 			this.categoryBase.sprite = this.sprCategoryRegular;
 			this.txtPowerDesc.text = string.Empty;
 			if (!this.purchased)
@@ -196,7 +196,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 		int category = clSubShop.cProductMetaData[this.productID].category;
 		// Only unpurchased special items show a points-dependent cost, so only they need
 		// refreshing when points change.
-		if (category == 3 && !this.purchased)
+		if (category == clSubShop.cCATEGORY_SPECIAL && !this.purchased)
 		{
 			string costText = clAuxFunctions.mGetNumberInKiloFormat(clSubShop.cProductMetaData[this.productID].cost);
 			string pointsText = clAuxFunctions.mGetNumberInKiloFormat(clGameRefs.pProfileManager.mGetShopJumpPoints());
@@ -206,7 +206,7 @@ public class clSWBStoreProduct : clSwipeControlBlock
 
 	public void RefreshIAPstate()
 	{
-		if (clSubShop.cProductMetaData[this.productID].category == 4)
+		if (clSubShop.cProductMetaData[this.productID].category == clSubShop.cCATEGORY_ULTIMATE)
 		{
 			// Only IAP-bought ultimate items can change purchase state outside the shop flow, so
 			// only they are re-checked.
