@@ -4,10 +4,6 @@ using UnityEngine;
 
 public class clSWBMission : clSwipeControlBlock
 {
-	public clSWBMission()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -4,13 +4,9 @@ using UnityEngine;
 
 public class clSWBStoreProduct : clSwipeControlBlock
 {
-	public clSWBStoreProduct()
+	public void SetParameters(int aSwipeblockIndex, int aProductID)
 	{
-	}
-
-	public void SetParameters(int aSwipeblockIndex, int aProductID_0)
-	{
-		this.SetBlockParameters(aSwipeblockIndex, aProductID_0);
+		this.SetBlockParameters(aSwipeblockIndex, aProductID);
 	}
 
 	/// <summary>

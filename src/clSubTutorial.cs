@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class clSubTutorial : clSubMenu
 {
-	public clSubTutorial()
-	{
-	}
-
 	private void Start()
 	{
 		this.isDone = false;
