@@ -108,16 +108,16 @@ public class clMenuTouchComponent : MonoBehaviour {
       if (Input.touchCount > 0) {
 
          // Only the first finger is read, and extra fingers are ignored.
-         var tempTouch = Input.GetTouch(0);
+         var touch = Input.GetTouch(0);
 
-         if (tempTouch.phase == TouchPhase.Began ||
-             tempTouch.phase == TouchPhase.Stationary ||
-             tempTouch.phase == TouchPhase.Moved ||
-             tempTouch.phase == TouchPhase.Ended) {
+         if (touch.phase == TouchPhase.Began ||
+             touch.phase == TouchPhase.Stationary ||
+             touch.phase == TouchPhase.Moved ||
+             touch.phase == TouchPhase.Ended) {
 
-            Vector3 tmp = pCamera.ScreenToWorldPoint(tempTouch.position);
+            Vector3 worldPoint = pCamera.ScreenToWorldPoint(touch.position);
 
-            Vector2 touchCheck = new Vector2(tmp.x, tmp.y);
+            Vector2 touchCheck = new Vector2(worldPoint.x, worldPoint.y);
 
             // The button counts as hit only when it owns the collider OverlapPoint returns; if an
             // overlapping collider is returned instead, this button is treated as not touched.
@@ -125,7 +125,7 @@ public class clMenuTouchComponent : MonoBehaviour {
 
                // An Ended touch still counts as down for this frame, so press and release can both
                // be detected in the same update.
-               if (tempTouch.phase == TouchPhase.Ended) {
+               if (touch.phase == TouchPhase.Ended) {
                   currentTouchUpState = true;
                }
 
@@ -143,9 +143,9 @@ public class clMenuTouchComponent : MonoBehaviour {
       {
        
          if (Input.GetButton ("Fire1")){
-            Vector3 tmp = pCamera.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 worldPoint = pCamera.ScreenToWorldPoint(Input.mousePosition);
             
-            Vector2 touchCheck = new Vector2(tmp.x, tmp.y);
+            Vector2 touchCheck = new Vector2(worldPoint.x, worldPoint.y);
 
             if (GetComponent<Collider2D>() == Physics2D.OverlapPoint(touchCheck)) {
                currentTouchState = true;

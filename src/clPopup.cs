@@ -65,12 +65,12 @@ public class clPopup : MonoBehaviour {
 
    public void AttachShadow() {
 
-      GameObject tempObj = (GameObject)Instantiate(managerRef.pShadowPrefab.gameObject);
+      GameObject shadowObject = (GameObject)Instantiate(managerRef.pShadowPrefab.gameObject);
       // The shadow sits half a unit deeper than the popup's z order, which places it behind the
       // popup.
-      tempObj.transform.position += new Vector3(0.0f,0.0f, zOrder + 0.5f);
+      shadowObject.transform.position += new Vector3(0.0f,0.0f, zOrder + 0.5f);
 
-      shadowInstance = tempObj.GetComponent<clFadeShadow>();
+      shadowInstance = shadowObject.GetComponent<clFadeShadow>();
 
    }
 

@@ -92,19 +92,19 @@ public class clPopupFunnyUnlock : clPopup {
    public void CreateStone(int selectedBall)
    {
       string stonePath = "StonesExport/" + clShopAssets.instance.gameStones[selectedBall];
-      GameObject temp = Instantiate(Resources.Load(stonePath)) as GameObject;
+      GameObject stone = Instantiate(Resources.Load(stonePath)) as GameObject;
       // The stone and its direct children go onto the menu camera's layer; deeper descendants keep
       // their own layer.
-      temp.layer = LayerMask.NameToLayer("MenuCamera");
-      foreach (Transform child in temp.transform)
-         child.gameObject.layer = temp.layer;
+      stone.layer = LayerMask.NameToLayer("MenuCamera");
+      foreach (Transform child in stone.transform)
+         child.gameObject.layer = stone.layer;
 
-      temp.transform.parent = stonePivot;
-      temp.transform.localPosition = new Vector3(0f, 2.5f, 0f);
-      temp.transform.localRotation = Quaternion.identity;
-      temp.transform.localScale = Vector3.one;
+      stone.transform.parent = stonePivot;
+      stone.transform.localPosition = new Vector3(0f, 2.5f, 0f);
+      stone.transform.localRotation = Quaternion.identity;
+      stone.transform.localScale = Vector3.one;
 
-      clRotateOverTime rotateOverTime = temp.AddComponent<clRotateOverTime>();
+      clRotateOverTime rotateOverTime = stone.AddComponent<clRotateOverTime>();
       // The stone spins 180 degrees per unit of the rotator's time base, around the Y axis.
       rotateOverTime.rotationVector = new Vector3(0, 180f, 0f);
    }
@@ -189,21 +189,21 @@ public class clPopupFunnyUnlock : clPopup {
       // local position when true.
       if (aParticle.Length > 0)
       {
-         string kParticle = "Particles/PAR_" + aParticle;
+         string localResourcePath = "Particles/PAR_" + aParticle;
          // When the resource is missing the cast gives null, and the particle is skipped.
-         GameObject kInst = Instantiate(Resources.Load(kParticle)) as GameObject;
+         GameObject thePart = Instantiate(Resources.Load(localResourcePath)) as GameObject;
 
 
-         if (kInst != null)
+         if (thePart != null)
          {
-            kInst.name = aParticle;
+            thePart.name = aParticle;
             if (!aLocal)
             {
-               kInst.transform.position = aPosition;
+               thePart.transform.position = aPosition;
             }
             else if (aLocal == true)
             {
-               kInst.transform.localPosition = aPosition;
+               thePart.transform.localPosition = aPosition;
             }
          }
       }
