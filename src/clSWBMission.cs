@@ -149,21 +149,11 @@ public class clSWBMission : clSwipeControlBlock
 			// value, e.g. "12/50".
 			if (clMissionDefs.missionDefinitions[this.missionID].overTime)
 			{
-				this.txtPercentage.text = string.Concat(new object[]
-				{
-					clMissionSystem.GetCurrentMissionProfileExecutedAmount(),
-					"/",
-					clMissionDefs.missionDefinitions[this.missionID].targetAmount
-				});
+				this.txtPercentage.text = clMissionSystem.GetCurrentMissionProfileExecutedAmount() + "/" + clMissionDefs.missionDefinitions[this.missionID].targetAmount;
 			}
 			else
 			{
-				this.txtPercentage.text = string.Concat(new object[]
-				{
-					clMissionSystem.missionSlot.bufferValue,
-					"/",
-					clMissionDefs.missionDefinitions[this.missionID].targetAmount
-				});
+				this.txtPercentage.text = clMissionSystem.missionSlot.bufferValue + "/" + clMissionDefs.missionDefinitions[this.missionID].targetAmount;
 			}
 		}
 		if (this.isLastBlock)
@@ -205,17 +195,9 @@ public class clSWBMission : clSwipeControlBlock
 		}
 		else
 		{
-			this.txtMissionDesc.text = string.Concat(new string[]
-			{
-				clMissionLocStrings.cMSTR_UNLOCKS_IN[clGameData.pLocalization.pLanguageIdx],
-				" ",
-				timeSpan.Hours.ToString("00"),
-				":",
-				timeSpan.Minutes.ToString("00"),
-				":",
-				timeSpan.Seconds.ToString("00"),
-				clMissionLocStrings.cMSTR_UNLOCKS_IN_SUFFIX[clGameData.pLocalization.pLanguageIdx]
-			});
+			this.txtMissionDesc.text = clMissionLocStrings.cMSTR_UNLOCKS_IN[clGameData.pLocalization.pLanguageIdx] + " " +
+				timeSpan.Hours.ToString("00") + ":" + timeSpan.Minutes.ToString("00") + ":" + timeSpan.Seconds.ToString("00") +
+				clMissionLocStrings.cMSTR_UNLOCKS_IN_SUFFIX[clGameData.pLocalization.pLanguageIdx];
 		}
 	}
 
